@@ -1,0 +1,454 @@
+using System;
+using System.Collections.Concurrent;
+
+namespace BraroNia.Utils
+{
+    public static class EventSystem
+    {
+		private static ConcurrentDictionary<uint, Delegate> mEventTable = new ConcurrentDictionary<uint, Delegate>();
+        
+        public static ILoom loom;
+
+        public class BroadcastException : Exception
+	    {
+            public BroadcastException(string msg)
+                : base(msg)
+            {
+            }
+	    }
+
+	    public class ListenerException : Exception
+	    {
+            public ListenerException(string msg)
+                : base(msg)
+	        {
+	        }
+	    }
+		
+		public class LoomException : Exception
+	    {
+            public LoomException(string msg)
+                : base(msg)
+	        {
+	        }
+	    }
+
+        private static void OnListenerAdding(uint eventType, Delegate listenerBeingAdded)
+        {
+            if (!mEventTable.ContainsKey(eventType))
+			{
+				mEventTable.TryAdd(eventType,null);
+            }
+
+            Delegate d = mEventTable[eventType];
+            if (d != null && d.GetType() != listenerBeingAdded.GetType())
+            {
+                throw new ListenerException(string.Format(
+					"Attempting to add listener with inconsistent signature for event type {0}. Current listeners have type {1} and listener being added has type {2}", eventType, d.GetType().Name, listenerBeingAdded.GetType().Name));
+            }
+        }
+
+        private static void OnListenerRemoving(uint eventType, Delegate listenerBeingRemoved)
+		{
+			if (mEventTable.ContainsKey(eventType))
+			{
+                Delegate d = mEventTable[eventType];
+
+				if(d == null)
+				{
+					throw new ListenerException(string.Format("Attempting to remove listener with for event type \"{0}\" but current listener is null.", eventType));
+				}
+                if(d.GetType() != listenerBeingRemoved.GetType())
+				{
+					throw new ListenerException(string.Format("Attempting to remove listener with inconsistent signature for event type {0}. Current listeners have type {1} and listener being removed has type {2}", eventType, d.GetType().Name, listenerBeingRemoved.GetType().Name));
+				}
+			}
+			else
+			{
+				throw new ListenerException(string.Format("Attempting to remove listener for type \"{0}\" but Messenger doesn't know about this event type.", eventType));
+			}
+		}
+
+        private static void OnListenerRemoved(uint eventType)
+		{
+			if (mEventTable[eventType] == null)
+			{
+                mEventTable.TryRemove(eventType, out _);
+            }
+        }
+
+        private static void OnBroadcasting(uint eventType)
+        {
+        }
+        
+        private static BroadcastException CreateBroadcastSignatureException(uint eventType)
+        {
+            return new BroadcastException(string.Format("Broadcasting message \"{0}\" but listeners have a different signature than the broadcaster.", eventType));
+        }
+
+        #region Public addition/removal of listeners
+
+        public static void AddListener(Enum eventType, Action handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerAdding(c, handler);
+            mEventTable[c] = (Action)mEventTable[c] + handler;
+        }
+
+        //Single parameter
+        public static void AddListener<T>(Enum eventType, Action<T> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerAdding(c, handler);
+            mEventTable[c] = (Action<T>)mEventTable[c] + handler;
+        }
+
+        //Two parameters
+        public static void AddListener<T,U>(Enum eventType, Action<T,U> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerAdding(c, handler);
+            mEventTable[c] = (Action<T, U>)mEventTable[c] + handler; 
+        }
+
+        //Three parameters
+        public static void AddListener<T,U,V>(Enum eventType, Action<T,U,V> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerAdding(c, handler);
+            mEventTable[c] = (Action<T, U, V>)mEventTable[c] + handler;
+        }
+
+        public static void AddListener<T, U, V, X>(Enum eventType, Action<T, U, V, X> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerAdding(c, handler);
+            mEventTable[c] = (Action<T, U, V, X>)mEventTable[c] + handler;
+        }
+
+        public static void AddListener<T, U, V, X, Y>(Enum eventType, Action<T, U, V, X, Y> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerAdding(c, handler);
+            mEventTable[c] = (Action<T, U, V, X, Y>)mEventTable[c] + handler;
+        }
+
+        public static void AddListener<T, U, V, X, Y,Z>(Enum eventType, Action<T, U, V, X, Y, Z> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerAdding(c, handler);
+            mEventTable[c] = (Action<T, U, V, X, Y, Z>)mEventTable[c] + handler;
+        }
+
+        public static void RemoveListener(Enum eventType, Action handler)
+		{
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerRemoving(c, handler);
+            
+            var de = Delegate.Remove((Action) mEventTable[c], handler);
+
+            mEventTable[c] = (Action)de;
+
+            OnListenerRemoved(c);
+        }
+
+		//Single parameter
+        public static void RemoveListener<T>(Enum eventType, Action<T> handler)
+		{
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerRemoving(c, handler);
+
+            var de = Delegate.Remove((Action<T>) mEventTable[c], handler);
+
+            mEventTable[c] = (Action<T>)de;
+
+            OnListenerRemoved(c);
+        }
+
+		//Two parameters
+        public static void RemoveListener<T, U>(Enum eventType, Action<T, U> handler)
+		{
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerRemoving(c, handler);
+            
+            var de = Delegate.Remove((Action<T, U>) mEventTable[c], handler);
+
+            mEventTable[c] = (Action<T, U>)de;
+
+            OnListenerRemoved(c);
+        }
+        
+		//Three parameters
+        public static void RemoveListener<T,U,V>(Enum eventType, Action<T,U,V> handler)
+		{
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerRemoving(c, handler);
+            
+            var de = Delegate.Remove((Action<T, U, V>) mEventTable[c], handler);
+
+            mEventTable[c] = (Action<T, U, V>)de;
+
+            OnListenerRemoved(c);
+        }
+
+        public static void RemoveListener<T, U, V, X>(Enum eventType, Action<T, U, V, X> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerRemoving(c, handler);
+            
+            var de = Delegate.Remove((Action<T, U, V, X>) mEventTable[c], handler);
+            
+            mEventTable[c] = (Action<T, U, V, X>)de;
+            
+
+            OnListenerRemoved(c);
+        }
+
+        public static void RemoveListener<T, U, V, X, Y>(Enum eventType, Action<T, U, V, X, Y> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerRemoving(c, handler);
+            
+            var de = Delegate.Remove((Action<T, U, V, X, Y>) mEventTable[c], handler);
+            
+            mEventTable[c] = (Action<T, U, V, X, Y>)de;
+            
+
+            OnListenerRemoved(c);
+        }
+
+        public static void RemoveListener<T, U, V, X, Y, Z>(Enum eventType, Action<T, U, V, X, Y, Z> handler)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnListenerRemoving(c, handler);
+
+            var de = Delegate.Remove((Action<T, U, V, X, Y, Z>)mEventTable[c], handler);
+
+            mEventTable[c] = (Action<T, U, V, X, Y, Z>)de;
+
+            OnListenerRemoved(c);
+        }
+        #endregion
+
+        #region Public broadcasting (sending) functions
+
+        //No parameters
+        public static void Broadcast(Enum eventType,bool onMainThread=false)
+        {
+            OnBroadcasting((uint)eventType.GetHashCode());
+
+            if(mEventTable.TryGetValue((uint) eventType.GetHashCode(), out var del))
+            {
+                if (!(del is Action callback))
+                {
+                    throw CreateBroadcastSignatureException((uint)eventType.GetHashCode());
+                }
+                
+                if(onMainThread)
+                {
+                    if(loom != null)
+                    {
+                        loom.RunOnMainThread(()=>callback());
+                    }
+                    else
+                    {
+                        throw new LoomException("Loom is null,please set loom .");
+                    }
+                }
+                else
+                {
+                    callback();
+                }
+            }
+        }
+
+        //Single parameter
+        public static void Broadcast<T>(Enum eventType, T arg1,bool onMainThread=false)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnBroadcasting(c);
+            
+            if(mEventTable.TryGetValue(c, out var del))
+            {
+                if (!(del is Action<T> callback))
+                {
+                    throw CreateBroadcastSignatureException(c);
+                }
+                
+                if(onMainThread)
+                {
+                    if(loom != null)
+                    {
+                        loom.RunOnMainThread(()=>callback(arg1));
+                    }
+                    else
+                    {
+                        throw new LoomException("Loom is null,please set loom .");
+                    }
+                }
+                else
+                {
+                    callback(arg1);
+                }
+            }
+        }
+
+        //Two parameters
+        public static void Broadcast<T,U>(Enum eventType, T arg1, U arg2,bool onMainThread=false)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnBroadcasting(c);
+
+            if(mEventTable.TryGetValue(c, out var del))
+            {
+                if (!(del is Action<T, U> callback))
+                {
+                    throw CreateBroadcastSignatureException(c);
+                }
+                
+                if(onMainThread)
+                {
+                    if(loom != null)
+                    {
+                        loom.RunOnMainThread(()=>callback(arg1,arg2));
+                    }
+                    else
+                    {
+                        throw new LoomException("Loom is null,please set loom .");
+                    }
+                }
+                else
+                {
+                    callback(arg1, arg2);
+                }
+            }
+        }
+
+        //Three parameters
+        public static void Broadcast<T,U,V>(Enum eventType, T arg1, U arg2, V arg3,bool onMainThread=false)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnBroadcasting(c);
+
+            if(mEventTable.TryGetValue(c, out var del))
+            {
+                if (!(del is Action<T, U, V> callback))
+                {
+                    throw CreateBroadcastSignatureException(c);
+                }
+                
+                if(onMainThread)
+                {
+                    if(loom != null)
+                    {
+                        loom.RunOnMainThread(()=>callback(arg1,arg2,arg3));
+                    }
+                    else
+                    {
+                        throw new LoomException("Loom is null,please set loom .");
+                    }
+                }
+                else
+                {
+                    callback(arg1, arg2, arg3);
+                }
+            }
+        }
+
+        //Four parameters
+        public static void Broadcast<T, U, V, X>(Enum eventType, T arg1, U arg2, V arg3, X arg4, bool onMainThread = false)
+        {
+            uint c = (uint)eventType.GetHashCode();
+            OnBroadcasting(c);
+
+            if(mEventTable.TryGetValue(c, out var del))
+            {
+                if (!(del is Action<T, U, V, X> callback))
+                {
+                    throw CreateBroadcastSignatureException(c);
+                }
+                
+                if(onMainThread)
+                {
+                    if(loom != null)
+                    {
+                        loom.RunOnMainThread(()=>callback(arg1,arg2,arg3,arg4));
+                    }
+                    else
+                    {
+                        throw new LoomException("Loom is null,please set loom .");
+                    }
+                }
+                else
+                {
+                    callback(arg1, arg2, arg3, arg4);
+                }
+            }
+        }
+
+        //Five parameters
+        public static void Broadcast<T, U, V, X, Y>(Enum eventType, T arg1, U arg2, V arg3, X arg4, Y arg5,bool onMainThread=false)
+        {
+	
+            uint c = (uint)eventType.GetHashCode();
+            OnBroadcasting(c);
+
+            if(mEventTable.TryGetValue(c, out var del))
+            {
+                if (!(del is Action<T, U, V, X, Y> callback))
+                {
+                    throw CreateBroadcastSignatureException(c);
+                }
+                
+                if(onMainThread)
+                {
+                    if(loom != null)
+                    {
+                        loom.RunOnMainThread(()=>callback(arg1,arg2,arg3,arg4,arg5));
+                    }
+                    else
+                    {
+                        throw new LoomException("Loom is null,please set loom .");
+                    }
+                }
+                else
+                {
+                    callback(arg1, arg2, arg3, arg4, arg5);
+                }
+            }
+        }
+        
+        public static void Broadcast<T, U, V, X, Y, Z>(Enum eventType, T arg1, U arg2, V arg3, X arg4, Y arg5, Z arg6, bool onMainThread =false)
+        {
+	
+            uint c = (uint)eventType.GetHashCode();
+            OnBroadcasting(c);
+
+            if(mEventTable.TryGetValue(c, out var del))
+            {
+                if (!(del is Action<T, U, V, X, Y, Z> callback))
+                {
+                    throw CreateBroadcastSignatureException(c);
+                }
+                
+                if(onMainThread)
+                {
+                    if(loom != null)
+                    {
+                        loom.RunOnMainThread(()=>callback(arg1,arg2,arg3,arg4,arg5,arg6));
+                    }
+                    else
+                    {
+                        throw new LoomException("Loom is null,please set loom .");
+                    }
+                }
+                else
+                {
+                    callback(arg1, arg2, arg3, arg4, arg5, arg6);
+                }
+            }
+        }
+
+        #endregion
+    }
+}
