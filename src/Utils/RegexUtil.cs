@@ -7,9 +7,9 @@ namespace BraroNia.Utils
 	public static class RegexUtil
 	{
 		/// <summary>
-		/// Eleven characters starting with 1.
+		/// Eleven digits starting with 1.
 		/// </summary>
-		public const string PhoneNumberRegex = @"^[1][0,1,2,3,4,5,6,7,8,9][0-9]{9}$";
+		public const string PhoneNumberRegex = @"^[1][0-9][0-9]{9}$";
 		/// <summary>
 		/// The local part allows word characters, dots and hyphens. The domain is either a
 		/// bracketed IPv4 prefix or dotted labels, ending in 2–4 letters or 1–3 digits.
