@@ -68,7 +68,7 @@ namespace BraroNia.Tests
 		public float GetFloat(string key, float default_value) => Get(key, default_value);
 		public T GetObject<T>(string key) => Get(key, default(T));
 		public void SetObject<T>(string key, T t) => Items[key] = t;
-		public void Save() => Items["saved"] = true;
+		public void Save() { }
 		public void DeleteData() => Items.Clear();
 		public void WriteFile(string path, string contents) => Items[path] = contents;
 		public string ReadFile(string path) => Get(path, (string)null);

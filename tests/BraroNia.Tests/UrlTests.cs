@@ -13,6 +13,7 @@ namespace BraroNia.Tests
 
 		public UrlTests()
 		{
+			CommonConfig.SetConfig(new CommonConfig(), true);
 			Url.ClearUrlFix();
 			Url.AddUrlFix(new HttpsUrlFix());
 		}
@@ -20,7 +21,6 @@ namespace BraroNia.Tests
 		[Fact]
 		public void CreateUrl_SettersAndEscapedParameters()
 		{
-			CommonConfig.SetConfig(new CommonConfig(), true);
 			var url = Url.CreateUrl().SetHostname("game.example").SetPort(8080).SetPath("login").SetParam("name", "a b&c").SetParam("empty", "");
 
 			Assert.Equal("http://game.example:8080/login?name=a%20b%26c", url.ToString());
@@ -30,19 +30,16 @@ namespace BraroNia.Tests
 		[Fact]
 		public void HttpsUrlFix_ListedHostAlways_UseHttpsMovesHttpPort()
 		{
-			CommonConfig.SetConfig(new CommonConfig(), true);
 			Assert.Equal("https://aas.service.example:80/", Url.CreateUrl().SetHostname("aas.service.example").ToString());
 
 			CommonConfig.SetConfig(new CommonConfig { UseHttps = true }, true);
 			Assert.Equal("https://game.example:10080/", Url.CreateUrl().SetHostname("game.example").ToString());
 			Assert.Equal("ftp://game.example:80/", Url.CreateUrl().SetProtcol(Protocol.ftp).SetHostname("game.example").ToString());
-			CommonConfig.SetConfig(new CommonConfig(), true);
 		}
 
 		[Fact]
 		public void AddRemoveClearUrlFix()
 		{
-			CommonConfig.SetConfig(new CommonConfig(), true);
 			var fix = new PathFix();
 			var url = Url.CreateUrl().SetHostname("game.example").SetPath("login");
 
@@ -56,7 +53,6 @@ namespace BraroNia.Tests
 			Url.ClearUrlFix();
 			Assert.Equal("http://game.example:80/login", url.ToString());
 			Assert.Equal("http://aas.service.example:80/", Url.CreateUrl().SetHostname("aas.service.example").ToString());
-			Url.AddUrlFix(new HttpsUrlFix());
 		}
 	}
 }
