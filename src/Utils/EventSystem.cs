@@ -5,7 +5,7 @@ namespace BraroNia.Utils
 {
     public static class EventSystem
     {
-		private static ConcurrentDictionary<uint, Delegate> mEventTable = new ConcurrentDictionary<uint, Delegate>();
+		private static ConcurrentDictionary<Enum, Delegate> mEventTable = new ConcurrentDictionary<Enum, Delegate>();
         
         public static ILoom loom;
 
@@ -33,7 +33,7 @@ namespace BraroNia.Utils
 	        }
 	    }
 
-        private static void OnListenerAdding(uint eventType, Delegate listenerBeingAdded)
+        private static void OnListenerAdding(Enum eventType, Delegate listenerBeingAdded)
         {
             if (!mEventTable.ContainsKey(eventType))
 			{
@@ -48,7 +48,7 @@ namespace BraroNia.Utils
             }
         }
 
-        private static void OnListenerRemoving(uint eventType, Delegate listenerBeingRemoved)
+        private static void OnListenerRemoving(Enum eventType, Delegate listenerBeingRemoved)
 		{
 			if (mEventTable.ContainsKey(eventType))
 			{
@@ -69,7 +69,7 @@ namespace BraroNia.Utils
 			}
 		}
 
-        private static void OnListenerRemoved(uint eventType)
+        private static void OnListenerRemoved(Enum eventType)
 		{
 			if (mEventTable[eventType] == null)
 			{
@@ -77,11 +77,11 @@ namespace BraroNia.Utils
             }
         }
 
-        private static void OnBroadcasting(uint eventType)
+        private static void OnBroadcasting(Enum eventType)
         {
         }
         
-        private static BroadcastException CreateBroadcastSignatureException(uint eventType)
+        private static BroadcastException CreateBroadcastSignatureException(Enum eventType)
         {
             return new BroadcastException(string.Format("Broadcasting message \"{0}\" but listeners have a different signature than the broadcaster.", eventType));
         }
@@ -90,7 +90,7 @@ namespace BraroNia.Utils
 
         public static void AddListener(Enum eventType, Action handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerAdding(c, handler);
             mEventTable[c] = (Action)mEventTable[c] + handler;
         }
@@ -98,7 +98,7 @@ namespace BraroNia.Utils
         //Single parameter
         public static void AddListener<T>(Enum eventType, Action<T> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerAdding(c, handler);
             mEventTable[c] = (Action<T>)mEventTable[c] + handler;
         }
@@ -106,7 +106,7 @@ namespace BraroNia.Utils
         //Two parameters
         public static void AddListener<T,U>(Enum eventType, Action<T,U> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerAdding(c, handler);
             mEventTable[c] = (Action<T, U>)mEventTable[c] + handler; 
         }
@@ -114,35 +114,35 @@ namespace BraroNia.Utils
         //Three parameters
         public static void AddListener<T,U,V>(Enum eventType, Action<T,U,V> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerAdding(c, handler);
             mEventTable[c] = (Action<T, U, V>)mEventTable[c] + handler;
         }
 
         public static void AddListener<T, U, V, X>(Enum eventType, Action<T, U, V, X> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerAdding(c, handler);
             mEventTable[c] = (Action<T, U, V, X>)mEventTable[c] + handler;
         }
 
         public static void AddListener<T, U, V, X, Y>(Enum eventType, Action<T, U, V, X, Y> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerAdding(c, handler);
             mEventTable[c] = (Action<T, U, V, X, Y>)mEventTable[c] + handler;
         }
 
         public static void AddListener<T, U, V, X, Y,Z>(Enum eventType, Action<T, U, V, X, Y, Z> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerAdding(c, handler);
             mEventTable[c] = (Action<T, U, V, X, Y, Z>)mEventTable[c] + handler;
         }
 
         public static void RemoveListener(Enum eventType, Action handler)
 		{
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerRemoving(c, handler);
             
             var de = Delegate.Remove((Action) mEventTable[c], handler);
@@ -155,7 +155,7 @@ namespace BraroNia.Utils
 		//Single parameter
         public static void RemoveListener<T>(Enum eventType, Action<T> handler)
 		{
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerRemoving(c, handler);
 
             var de = Delegate.Remove((Action<T>) mEventTable[c], handler);
@@ -168,7 +168,7 @@ namespace BraroNia.Utils
 		//Two parameters
         public static void RemoveListener<T, U>(Enum eventType, Action<T, U> handler)
 		{
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerRemoving(c, handler);
             
             var de = Delegate.Remove((Action<T, U>) mEventTable[c], handler);
@@ -181,7 +181,7 @@ namespace BraroNia.Utils
 		//Three parameters
         public static void RemoveListener<T,U,V>(Enum eventType, Action<T,U,V> handler)
 		{
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerRemoving(c, handler);
             
             var de = Delegate.Remove((Action<T, U, V>) mEventTable[c], handler);
@@ -193,7 +193,7 @@ namespace BraroNia.Utils
 
         public static void RemoveListener<T, U, V, X>(Enum eventType, Action<T, U, V, X> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerRemoving(c, handler);
             
             var de = Delegate.Remove((Action<T, U, V, X>) mEventTable[c], handler);
@@ -206,7 +206,7 @@ namespace BraroNia.Utils
 
         public static void RemoveListener<T, U, V, X, Y>(Enum eventType, Action<T, U, V, X, Y> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerRemoving(c, handler);
             
             var de = Delegate.Remove((Action<T, U, V, X, Y>) mEventTable[c], handler);
@@ -219,7 +219,7 @@ namespace BraroNia.Utils
 
         public static void RemoveListener<T, U, V, X, Y, Z>(Enum eventType, Action<T, U, V, X, Y, Z> handler)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnListenerRemoving(c, handler);
 
             var de = Delegate.Remove((Action<T, U, V, X, Y, Z>)mEventTable[c], handler);
@@ -235,13 +235,13 @@ namespace BraroNia.Utils
         //No parameters
         public static void Broadcast(Enum eventType,bool onMainThread=false)
         {
-            OnBroadcasting((uint)eventType.GetHashCode());
+            OnBroadcasting(eventType);
 
-            if(mEventTable.TryGetValue((uint) eventType.GetHashCode(), out var del))
+            if(mEventTable.TryGetValue(eventType, out var del))
             {
                 if (!(del is Action callback))
                 {
-                    throw CreateBroadcastSignatureException((uint)eventType.GetHashCode());
+                    throw CreateBroadcastSignatureException(eventType);
                 }
                 
                 if(onMainThread)
@@ -265,7 +265,7 @@ namespace BraroNia.Utils
         //Single parameter
         public static void Broadcast<T>(Enum eventType, T arg1,bool onMainThread=false)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnBroadcasting(c);
             
             if(mEventTable.TryGetValue(c, out var del))
@@ -296,7 +296,7 @@ namespace BraroNia.Utils
         //Two parameters
         public static void Broadcast<T,U>(Enum eventType, T arg1, U arg2,bool onMainThread=false)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnBroadcasting(c);
 
             if(mEventTable.TryGetValue(c, out var del))
@@ -327,7 +327,7 @@ namespace BraroNia.Utils
         //Three parameters
         public static void Broadcast<T,U,V>(Enum eventType, T arg1, U arg2, V arg3,bool onMainThread=false)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnBroadcasting(c);
 
             if(mEventTable.TryGetValue(c, out var del))
@@ -358,7 +358,7 @@ namespace BraroNia.Utils
         //Four parameters
         public static void Broadcast<T, U, V, X>(Enum eventType, T arg1, U arg2, V arg3, X arg4, bool onMainThread = false)
         {
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnBroadcasting(c);
 
             if(mEventTable.TryGetValue(c, out var del))
@@ -390,7 +390,7 @@ namespace BraroNia.Utils
         public static void Broadcast<T, U, V, X, Y>(Enum eventType, T arg1, U arg2, V arg3, X arg4, Y arg5,bool onMainThread=false)
         {
 	
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnBroadcasting(c);
 
             if(mEventTable.TryGetValue(c, out var del))
@@ -421,7 +421,7 @@ namespace BraroNia.Utils
         public static void Broadcast<T, U, V, X, Y, Z>(Enum eventType, T arg1, U arg2, V arg3, X arg4, Y arg5, Z arg6, bool onMainThread =false)
         {
 	
-            uint c = (uint)eventType.GetHashCode();
+            Enum c = eventType;
             OnBroadcasting(c);
 
             if(mEventTable.TryGetValue(c, out var del))

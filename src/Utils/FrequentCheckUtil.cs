@@ -117,7 +117,8 @@ namespace BraroNia.Utils
 			}
 			else
 			{
-				UnFreezeTimeDic[tag] = DateTime.Now.AddSeconds(GetFreezeTime(tag));
+				// 未触发冻结, 解冻时间即当前时间
+				UnFreezeTimeDic[tag] = DateTime.Now;
 				return (false, 0);
 			}
 		}

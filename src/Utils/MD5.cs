@@ -20,8 +20,10 @@ namespace BraroNia.Utils
 			while (hashTime > 0)
 			{
 				hashTime--;
-				System.Security.Cryptography.MD5 md5 = new MD5CryptoServiceProvider();
-				bytes = md5.ComputeHash(bytes);
+				using (System.Security.Cryptography.MD5 md5 = new MD5CryptoServiceProvider())
+				{
+					bytes = md5.ComputeHash(bytes);
+				}
 			}
 
 			string md5str = Convert.ToBase64String(bytes);
@@ -50,8 +52,10 @@ namespace BraroNia.Utils
 			while (hashTime>0)
 			{
 				hashTime--;
-				var tMd5 = new MD5CryptoServiceProvider();
-				bytes = tMd5.ComputeHash(bytes);
+				using (var tMd5 = new MD5CryptoServiceProvider())
+				{
+					bytes = tMd5.ComputeHash(bytes);
+				}
 			}
 			for (var i = 0; i < bytes.Length; i++)
 			{
@@ -83,9 +87,12 @@ namespace BraroNia.Utils
 			{
 				return "";
 			}
-			var file = new FileStream(filePath, FileMode.Open);
-			var md5 = new MD5CryptoServiceProvider();
-			var bytes = md5.ComputeHash(file);
+			var file = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+			byte[] bytes;
+			using (var md5 = new MD5CryptoServiceProvider())
+			{
+				bytes = md5.ComputeHash(file);
+			}
 			file.Close();
 			var sb = new StringBuilder();
 			for (int i = 0; i < bytes.Length; i++)

@@ -19,7 +19,10 @@ namespace BraroNia.Utils
 			while (hashTime > 0)
 			{
 				hashTime--;
-				bytes = System.Security.Cryptography.SHA256.Create().ComputeHash(bytes);
+				using (var sha256 = System.Security.Cryptography.SHA256.Create())
+				{
+					bytes = sha256.ComputeHash(bytes);
+				}
 			}
 			
 			for (int i = 0; i < bytes.Length; i++)

@@ -31,20 +31,20 @@ namespace BraroNia.Utils
 		/// <returns>Unix时间戳格式, 单位(s)</returns>
 		public static long Unix(this DateTime dateTime)
 		{
-			// The epoch is converted to local time, so dateTime is read as local. ToDateTime uses
-			// the same base, so the two round-trip to the second.
-			DateTime startTime = TimeZoneInfo.ConvertTime(_19700101, TimeZoneInfo.Local);
+			// dateTime is read as local (unless its Kind is Utc), with the offset in force on that
+			// date. ToDateTime uses the same rule, so the two round-trip to the second.
+			DateTime startTime = _19700101;
 
 			// Dividing ticks truncates fractional seconds toward zero.
-			return (long)(dateTime - startTime).Ticks / (long)1e7;
+			return (long)(dateTime.ToUniversalTime() - startTime).Ticks / (long)1e7;
 		}
 
 		public static DateTime ToDateTime(this long unixSeconds)
 		{
 			//使用本地时间
-			DateTime _localTime = TimeZoneInfo.ConvertTime(_19700101, TimeZoneInfo.Local);
+			DateTime _localTime = TimeZoneInfo.ConvertTime(_19700101.AddSeconds(unixSeconds), TimeZoneInfo.Local);
 			
-			return _localTime.AddSeconds(unixSeconds);
+			return _localTime;
 		}
 		
 
@@ -69,14 +69,16 @@ namespace BraroNia.Utils
 
 		public static string ToReadableString(this TimeSpan span)
 		{
-			// Minutes round up when seconds exceed 30 and at least one minute exists. Seconds show
-			// only when no day, hour or minute does. 1h 5m 40s gives "1小时6分钟".
+			// Minutes round up when seconds exceed 30 and at least one minute exists, carrying into
+			// hours and days. Seconds show only when no day, hour or minute does. 1h 5m 40s gives
+			// "1小时6分钟", 59m 40s gives "1小时".
 			var bRoundUp = span.Minutes > 0 && span.Seconds > 30;
+			if (bRoundUp) span = span.Add(TimeSpan.FromSeconds(60 - span.Seconds));
 			var formatted = string.Format("{0}{1}{2}",
 				span.Duration().Days > 0 ? string.Format("{0}天", span.Days) : string.Empty,
 				span.Duration().Hours > 0 ? string.Format("{0}小时", span.Hours) : string.Empty,
 				span.Duration().Minutes > 0
-					? string.Format("{0}分钟", span.Minutes + (bRoundUp ? 1 : 0))
+					? string.Format("{0}分钟", span.Minutes)
 					: string.Empty);
 			if (string.IsNullOrEmpty(formatted)) 
 				formatted = string.Format("{0}秒", span.Seconds);

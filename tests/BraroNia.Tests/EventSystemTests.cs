@@ -21,6 +21,12 @@ namespace BraroNia.Tests
 			Main,
 		}
 
+		// 与 GameEvent.Mismatch 同值的另一类事件
+		enum OtherEvent
+		{
+			Mismatch = GameEvent.Mismatch,
+		}
+
 		[Fact]
 		public void AddBroadcastRemove_ZeroToSixArguments()
 		{
@@ -74,6 +80,14 @@ namespace BraroNia.Tests
 				Assert.Throws<EventSystem.ListenerException>(() => EventSystem.RemoveListener(GameEvent.Mismatch, () => { }));
 				Assert.Throws<EventSystem.BroadcastException>(() => EventSystem.Broadcast(GameEvent.Mismatch, "text"));
 				Assert.Throws<EventSystem.BroadcastException>(() => EventSystem.Broadcast(GameEvent.Mismatch));
+
+				// 同值不同类型的枚举是另一个事件
+				var other = new List<string>();
+				Action<string> otherHandler = s => other.Add(s);
+				EventSystem.AddListener(OtherEvent.Mismatch, otherHandler);
+				EventSystem.Broadcast(OtherEvent.Mismatch, "x");
+				EventSystem.RemoveListener(OtherEvent.Mismatch, otherHandler);
+				Assert.Equal(new[] { "x" }, other);
 			}
 			finally
 			{

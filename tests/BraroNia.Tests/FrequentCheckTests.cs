@@ -24,6 +24,8 @@ namespace BraroNia.Tests
 			FrequentCheckUtil.FreshFreezeTime("lock", 10f, 5f, 60000, 2, 10);
 
 			Assert.Equal((false, 0f), FrequentCheckUtil.CheckFrequent("lock"));
+			// 未冻结时解冻时间不在将来
+			Assert.InRange(FrequentCheckUtil.GetUnFreezeTime("lock").unFreezeTime, DateTime.MinValue, DateTime.Now);
 			Assert.Equal((false, 0f), FrequentCheckUtil.CheckFrequent("lock"));
 			var before = DateTime.Now;
 			Assert.Equal((true, 10f), FrequentCheckUtil.CheckFrequent("lock"));

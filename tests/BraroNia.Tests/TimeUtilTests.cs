@@ -16,6 +16,22 @@ namespace BraroNia.Tests
 			var time = new DateTime(2024, 5, 6, 7, 8, 9, DateTimeKind.Local);
 			Assert.Equal(time, time.Unix().ToDateTime());
 			Assert.Equal(time.Unix(), time.AddMilliseconds(999).Unix());
+
+			// 夏令时的日期按当日的偏移换算
+			var zone = Environment.GetEnvironmentVariable("TZ");
+			Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+			TimeZoneInfo.ClearCachedData();
+			try
+			{
+				var summer = new DateTime(2024, 7, 1, 12, 0, 0);
+				Assert.Equal(1719828000, summer.Unix());
+				Assert.Equal(summer, 1719828000L.ToDateTime());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("TZ", zone);
+				TimeZoneInfo.ClearCachedData();
+			}
 		}
 
 		[Fact]
