@@ -90,143 +90,115 @@ namespace BraroNia.Utils
 
         public static void AddListener(Enum eventType, Action handler)
         {
-            Enum c = eventType;
-            OnListenerAdding(c, handler);
-            mEventTable[c] = (Action)mEventTable[c] + handler;
+            OnListenerAdding(eventType, handler);
+            mEventTable[eventType] = (Action)mEventTable[eventType] + handler;
         }
 
         //Single parameter
         public static void AddListener<T>(Enum eventType, Action<T> handler)
         {
-            Enum c = eventType;
-            OnListenerAdding(c, handler);
-            mEventTable[c] = (Action<T>)mEventTable[c] + handler;
+            OnListenerAdding(eventType, handler);
+            mEventTable[eventType] = (Action<T>)mEventTable[eventType] + handler;
         }
 
         //Two parameters
         public static void AddListener<T,U>(Enum eventType, Action<T,U> handler)
         {
-            Enum c = eventType;
-            OnListenerAdding(c, handler);
-            mEventTable[c] = (Action<T, U>)mEventTable[c] + handler; 
+            OnListenerAdding(eventType, handler);
+            mEventTable[eventType] = (Action<T, U>)mEventTable[eventType] + handler; 
         }
 
         //Three parameters
         public static void AddListener<T,U,V>(Enum eventType, Action<T,U,V> handler)
         {
-            Enum c = eventType;
-            OnListenerAdding(c, handler);
-            mEventTable[c] = (Action<T, U, V>)mEventTable[c] + handler;
+            OnListenerAdding(eventType, handler);
+            mEventTable[eventType] = (Action<T, U, V>)mEventTable[eventType] + handler;
         }
 
         public static void AddListener<T, U, V, X>(Enum eventType, Action<T, U, V, X> handler)
         {
-            Enum c = eventType;
-            OnListenerAdding(c, handler);
-            mEventTable[c] = (Action<T, U, V, X>)mEventTable[c] + handler;
+            OnListenerAdding(eventType, handler);
+            mEventTable[eventType] = (Action<T, U, V, X>)mEventTable[eventType] + handler;
         }
 
         public static void AddListener<T, U, V, X, Y>(Enum eventType, Action<T, U, V, X, Y> handler)
         {
-            Enum c = eventType;
-            OnListenerAdding(c, handler);
-            mEventTable[c] = (Action<T, U, V, X, Y>)mEventTable[c] + handler;
+            OnListenerAdding(eventType, handler);
+            mEventTable[eventType] = (Action<T, U, V, X, Y>)mEventTable[eventType] + handler;
         }
 
         public static void AddListener<T, U, V, X, Y,Z>(Enum eventType, Action<T, U, V, X, Y, Z> handler)
         {
-            Enum c = eventType;
-            OnListenerAdding(c, handler);
-            mEventTable[c] = (Action<T, U, V, X, Y, Z>)mEventTable[c] + handler;
+            OnListenerAdding(eventType, handler);
+            mEventTable[eventType] = (Action<T, U, V, X, Y, Z>)mEventTable[eventType] + handler;
         }
 
         public static void RemoveListener(Enum eventType, Action handler)
 		{
-            Enum c = eventType;
-            OnListenerRemoving(c, handler);
+            OnListenerRemoving(eventType, handler);
             
-            var de = Delegate.Remove((Action) mEventTable[c], handler);
+            mEventTable[eventType] = (Action)mEventTable[eventType] - handler;
 
-            mEventTable[c] = (Action)de;
-
-            OnListenerRemoved(c);
+            OnListenerRemoved(eventType);
         }
 
 		//Single parameter
         public static void RemoveListener<T>(Enum eventType, Action<T> handler)
 		{
-            Enum c = eventType;
-            OnListenerRemoving(c, handler);
+            OnListenerRemoving(eventType, handler);
 
-            var de = Delegate.Remove((Action<T>) mEventTable[c], handler);
+            mEventTable[eventType] = (Action<T>)mEventTable[eventType] - handler;
 
-            mEventTable[c] = (Action<T>)de;
-
-            OnListenerRemoved(c);
+            OnListenerRemoved(eventType);
         }
 
 		//Two parameters
         public static void RemoveListener<T, U>(Enum eventType, Action<T, U> handler)
 		{
-            Enum c = eventType;
-            OnListenerRemoving(c, handler);
+            OnListenerRemoving(eventType, handler);
             
-            var de = Delegate.Remove((Action<T, U>) mEventTable[c], handler);
+            mEventTable[eventType] = (Action<T, U>)mEventTable[eventType] - handler;
 
-            mEventTable[c] = (Action<T, U>)de;
-
-            OnListenerRemoved(c);
+            OnListenerRemoved(eventType);
         }
         
 		//Three parameters
         public static void RemoveListener<T,U,V>(Enum eventType, Action<T,U,V> handler)
 		{
-            Enum c = eventType;
-            OnListenerRemoving(c, handler);
+            OnListenerRemoving(eventType, handler);
             
-            var de = Delegate.Remove((Action<T, U, V>) mEventTable[c], handler);
+            mEventTable[eventType] = (Action<T, U, V>)mEventTable[eventType] - handler;
 
-            mEventTable[c] = (Action<T, U, V>)de;
-
-            OnListenerRemoved(c);
+            OnListenerRemoved(eventType);
         }
 
         public static void RemoveListener<T, U, V, X>(Enum eventType, Action<T, U, V, X> handler)
         {
-            Enum c = eventType;
-            OnListenerRemoving(c, handler);
+            OnListenerRemoving(eventType, handler);
             
-            var de = Delegate.Remove((Action<T, U, V, X>) mEventTable[c], handler);
-            
-            mEventTable[c] = (Action<T, U, V, X>)de;
+            mEventTable[eventType] = (Action<T, U, V, X>)mEventTable[eventType] - handler;
             
 
-            OnListenerRemoved(c);
+            OnListenerRemoved(eventType);
         }
 
         public static void RemoveListener<T, U, V, X, Y>(Enum eventType, Action<T, U, V, X, Y> handler)
         {
-            Enum c = eventType;
-            OnListenerRemoving(c, handler);
+            OnListenerRemoving(eventType, handler);
             
-            var de = Delegate.Remove((Action<T, U, V, X, Y>) mEventTable[c], handler);
-            
-            mEventTable[c] = (Action<T, U, V, X, Y>)de;
+            mEventTable[eventType] = (Action<T, U, V, X, Y>)mEventTable[eventType] - handler;
             
 
-            OnListenerRemoved(c);
+            OnListenerRemoved(eventType);
         }
 
         public static void RemoveListener<T, U, V, X, Y, Z>(Enum eventType, Action<T, U, V, X, Y, Z> handler)
         {
-            Enum c = eventType;
-            OnListenerRemoving(c, handler);
+            OnListenerRemoving(eventType, handler);
 
-            var de = Delegate.Remove((Action<T, U, V, X, Y, Z>)mEventTable[c], handler);
+            mEventTable[eventType] = (Action<T, U, V, X, Y, Z>)mEventTable[eventType] - handler;
 
-            mEventTable[c] = (Action<T, U, V, X, Y, Z>)de;
-
-            OnListenerRemoved(c);
+            OnListenerRemoved(eventType);
         }
         #endregion
 
@@ -265,14 +237,13 @@ namespace BraroNia.Utils
         //Single parameter
         public static void Broadcast<T>(Enum eventType, T arg1,bool onMainThread=false)
         {
-            Enum c = eventType;
-            OnBroadcasting(c);
+            OnBroadcasting(eventType);
             
-            if(mEventTable.TryGetValue(c, out var del))
+            if(mEventTable.TryGetValue(eventType, out var del))
             {
                 if (!(del is Action<T> callback))
                 {
-                    throw CreateBroadcastSignatureException(c);
+                    throw CreateBroadcastSignatureException(eventType);
                 }
                 
                 if(onMainThread)
@@ -296,14 +267,13 @@ namespace BraroNia.Utils
         //Two parameters
         public static void Broadcast<T,U>(Enum eventType, T arg1, U arg2,bool onMainThread=false)
         {
-            Enum c = eventType;
-            OnBroadcasting(c);
+            OnBroadcasting(eventType);
 
-            if(mEventTable.TryGetValue(c, out var del))
+            if(mEventTable.TryGetValue(eventType, out var del))
             {
                 if (!(del is Action<T, U> callback))
                 {
-                    throw CreateBroadcastSignatureException(c);
+                    throw CreateBroadcastSignatureException(eventType);
                 }
                 
                 if(onMainThread)
@@ -327,14 +297,13 @@ namespace BraroNia.Utils
         //Three parameters
         public static void Broadcast<T,U,V>(Enum eventType, T arg1, U arg2, V arg3,bool onMainThread=false)
         {
-            Enum c = eventType;
-            OnBroadcasting(c);
+            OnBroadcasting(eventType);
 
-            if(mEventTable.TryGetValue(c, out var del))
+            if(mEventTable.TryGetValue(eventType, out var del))
             {
                 if (!(del is Action<T, U, V> callback))
                 {
-                    throw CreateBroadcastSignatureException(c);
+                    throw CreateBroadcastSignatureException(eventType);
                 }
                 
                 if(onMainThread)
@@ -358,14 +327,13 @@ namespace BraroNia.Utils
         //Four parameters
         public static void Broadcast<T, U, V, X>(Enum eventType, T arg1, U arg2, V arg3, X arg4, bool onMainThread = false)
         {
-            Enum c = eventType;
-            OnBroadcasting(c);
+            OnBroadcasting(eventType);
 
-            if(mEventTable.TryGetValue(c, out var del))
+            if(mEventTable.TryGetValue(eventType, out var del))
             {
                 if (!(del is Action<T, U, V, X> callback))
                 {
-                    throw CreateBroadcastSignatureException(c);
+                    throw CreateBroadcastSignatureException(eventType);
                 }
                 
                 if(onMainThread)
@@ -390,14 +358,13 @@ namespace BraroNia.Utils
         public static void Broadcast<T, U, V, X, Y>(Enum eventType, T arg1, U arg2, V arg3, X arg4, Y arg5,bool onMainThread=false)
         {
 	
-            Enum c = eventType;
-            OnBroadcasting(c);
+            OnBroadcasting(eventType);
 
-            if(mEventTable.TryGetValue(c, out var del))
+            if(mEventTable.TryGetValue(eventType, out var del))
             {
                 if (!(del is Action<T, U, V, X, Y> callback))
                 {
-                    throw CreateBroadcastSignatureException(c);
+                    throw CreateBroadcastSignatureException(eventType);
                 }
                 
                 if(onMainThread)
@@ -421,14 +388,13 @@ namespace BraroNia.Utils
         public static void Broadcast<T, U, V, X, Y, Z>(Enum eventType, T arg1, U arg2, V arg3, X arg4, Y arg5, Z arg6, bool onMainThread =false)
         {
 	
-            Enum c = eventType;
-            OnBroadcasting(c);
+            OnBroadcasting(eventType);
 
-            if(mEventTable.TryGetValue(c, out var del))
+            if(mEventTable.TryGetValue(eventType, out var del))
             {
                 if (!(del is Action<T, U, V, X, Y, Z> callback))
                 {
-                    throw CreateBroadcastSignatureException(c);
+                    throw CreateBroadcastSignatureException(eventType);
                 }
                 
                 if(onMainThread)
