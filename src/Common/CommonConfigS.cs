@@ -103,7 +103,7 @@ namespace BraroNia.Common
 		/// <summary>
 		/// Single process-wide environment info, set once like CommonConfig.
 		/// </summary>
-		private static CommonWrapper _wrapperWrapper;
+		private static CommonWrapper _wrapper;
 
 		//设备ID
 		public virtual string DeviceId { get; } = "default_device_id";
@@ -132,22 +132,22 @@ namespace BraroNia.Common
 			get
 			{
 				// The fallback instance reports "default_device_id" and a null LanguageCode.
-				if (_wrapperWrapper == null)
+				if (_wrapper == null)
 				{
 					LogHelper.Instance.LogError("访问CommonWrapper的时候没有设置Wrapper，请设置CommonWrapper");
-					_wrapperWrapper = new CommonWrapper();
+					_wrapper = new CommonWrapper();
 				}
 
-				return _wrapperWrapper;
+				return _wrapper;
 			}
 		}
 
 		public static void SetWrapper(CommonWrapper t, bool force = false)
 		{
 			// With force, the instance is replaced, including any fallback built by Wrapper.
-			if (_wrapperWrapper == null || force)
+			if (_wrapper == null || force)
 			{
-				_wrapperWrapper = t;
+				_wrapper = t;
 			}
 			else
 			{

@@ -90,9 +90,9 @@ namespace BraroNia.Utils
 
                 des.IV = Encoding.ASCII.GetBytes(iv);
 
-                byte[] buffe = Convert.FromBase64String(ciphertext);
+                byte[] buffer = Convert.FromBase64String(ciphertext);
 
-                MemoryStream ms = new MemoryStream(buffe);
+                MemoryStream ms = new MemoryStream(buffer);
                 CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Read);
 
                 StreamReader reader = new StreamReader(cs);

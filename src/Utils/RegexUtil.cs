@@ -116,9 +116,9 @@ namespace BraroNia.Utils
 			// At least two of the three classes are required: "abc123" passes, "abcdef" fails.
 			// Letters are ASCII only, and characters outside the listed symbol set count toward no
 			// class.
-			var valueTuple = new bool[] {number, letter, symbol};
+			var classMatches = new bool[] {number, letter, symbol};
 
-			var validCount = valueTuple.Count(j => j);
+			var validCount = classMatches.Count(j => j);
 			
 			if (validCount >= 2)
 			{

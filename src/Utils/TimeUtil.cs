@@ -133,11 +133,11 @@ namespace BraroNia.Utils
 		/// <summary>
 		/// Invalid and unlisted units fall back to 分钟; (Day, 2) gives "2日".
 		/// </summary>
-		public static string GetUnitStr((TimeUnit,int) unixDat)
+		public static string GetUnitStr((TimeUnit,int) unitValue)
 		{
 			string unitStr;
 			
-			switch (unixDat.Item1)
+			switch (unitValue.Item1)
 			{
 				case TimeUnit.Year:
 					unitStr = "年";
@@ -165,7 +165,7 @@ namespace BraroNia.Utils
 					break;
 			}
 			
-			return $"{unixDat.Item2}{unitStr}";
+			return $"{unitValue.Item2}{unitStr}";
 		}
 	}
 }
