@@ -107,7 +107,7 @@ namespace BraroNia.Utils
             }
             catch (Exception ex)
             {
-                Singleton<LogHelper>.Instance.LogError("Decrypt err " + ex);
+                LogHelper.Instance.LogError("Decrypt err " + ex);
                 throw new SystemException("密钥错误,数据包解密失败.");
             }
 

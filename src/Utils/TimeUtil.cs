@@ -11,8 +11,8 @@ namespace BraroNia.Utils
 		/// The day index counts from 2000-01-01, with an unspecified Kind.
 		/// </summary>
 		public static DateTime Add2000_01_01Day(this int dayIndex) { return startDay.AddDays(dayIndex); }
-		public static int Subtract2000_01_01Day(this DateTime dateTime) { return (dateTime - TimeUtil.startDay).Days; }
-		public static int Subtract2000_01_01Day(this long dateTime) { return (dateTime.ToDateTime() - TimeUtil.startDay).Days; }
+		public static int Subtract2000_01_01Day(this DateTime dateTime) { return (dateTime - startDay).Days; }
+		public static int Subtract2000_01_01Day(this long dateTime) { return (dateTime.ToDateTime() - startDay).Days; }
 
 		static DateTime startDay = new DateTime(2000, 1, 1);
 		static DateTime _19700101                  = new DateTime(year: 1970, month: 1, day: 1, 0, 0, 0, DateTimeKind.Utc);
@@ -33,18 +33,14 @@ namespace BraroNia.Utils
 		{
 			// dateTime is read as local (unless its Kind is Utc), with the offset in force on that
 			// date. ToDateTime uses the same rule, so the two round-trip to the second.
-			DateTime startTime = _19700101;
-
 			// Dividing ticks truncates fractional seconds toward zero.
-			return (long)(dateTime.ToUniversalTime() - startTime).Ticks / (long)1e7;
+			return (dateTime.ToUniversalTime() - _19700101).Ticks / TimeSpan.TicksPerSecond;
 		}
 
 		public static DateTime ToDateTime(this long unixSeconds)
 		{
 			//使用本地时间
-			DateTime _localTime = TimeZoneInfo.ConvertTime(_19700101.AddSeconds(unixSeconds), TimeZoneInfo.Local);
-			
-			return _localTime;
+			return TimeZoneInfo.ConvertTime(_19700101.AddSeconds(unixSeconds), TimeZoneInfo.Local);
 		}
 		
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using BraroNia.Common;
 using BraroNia.Log;
 
 namespace BraroNia.Utils
@@ -28,7 +29,7 @@ namespace BraroNia.Utils
 			else
 			{
 				//没有固定使用https的，只允许http使用https
-				if (BraroNia.Common.CommonConfig.Config.UseHttps)
+				if (CommonConfig.Config.UseHttps)
 				{
 					if (url.Protocol == Protocol.http)
 					{
